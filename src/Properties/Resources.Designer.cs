@@ -1,0 +1,30 @@
+namespace DataViewer.Properties
+{
+	/// <summary>
+	/// Access to the images in Resources.resx.
+	/// </summary>
+	internal class Resources
+	{
+		private static global::System.Resources.ResourceManager resourceMan;
+
+		internal static global::System.Resources.ResourceManager ResourceManager
+		{
+			get
+			{
+				if(resourceMan == null)
+				{
+					resourceMan = new global::System.Resources.ResourceManager("DataViewer.Properties.Resources", typeof(Resources).Assembly);
+				}
+				return resourceMan;
+			}
+		}
+
+		internal static global::System.Drawing.Bitmap reload
+		{
+			get
+			{
+				return ((global::System.Drawing.Bitmap)(ResourceManager.GetObject("reload")));
+			}
+		}
+	}
+}
