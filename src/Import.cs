@@ -216,8 +216,7 @@ namespace DataViewer
 				// closing.
 				error = 0;
 				// Passed by ref so a newly created reader is stored in _exr. A reader left by
-				// RetrieveSheetnames is reused as it is and keeps Headers false; only a fresh one
-				// gets Headers true.
+				// RetrieveSheetnames is reused and, like a fresh one, gets Headers true.
 				InitExcel(ref this._exr);
 				error = 1;
 
@@ -264,7 +263,7 @@ namespace DataViewer
 				}
 				this._exr = new utilities.ExcelReader();
 				this._exr.ExcelFilename = file_path;
-				// Only sheet names are needed here, so the first row is not read as headers.
+				// Only sheet names are needed here; InitExcel sets Headers before a table is read.
 				this._exr.Headers = false;
 				this._exr.MixedData = true;
 
@@ -300,7 +299,6 @@ namespace DataViewer
 			{
 				exr = new utilities.ExcelReader();
 				exr.ExcelFilename = file_path;
-				exr.Headers = true;
 				exr.MixedData = true;
 			}
 
@@ -309,6 +307,8 @@ namespace DataViewer
 				_dt = new DataTable("par");
 			}
 
+			//the first row gives the column names, also for a reader left by RetrieveSheetnames
+			exr.Headers = true;
 			//setting the connection open
 			exr.KeepConnectionOpen = true;
 
