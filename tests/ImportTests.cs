@@ -19,6 +19,8 @@ namespace DataViewer.Tests
 	public class ImportTests
 	{
 		static readonly string Workbook = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "movies.xls");
+		// fetched by the README's setup from Debian's package mrtg-contrib
+		static readonly string Database = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../mdb/usr/share/doc/mrtg-contrib/examples/contrib/monitor/Monitor.mdb"));
 		// caption and text of each message box shown, answered with Answer
 		readonly List<string> boxes = new List<string>();
 		DialogResult Answer = DialogResult.OK;
@@ -244,14 +246,40 @@ namespace DataViewer.Tests
 		}
 
 		[Fact]
-		public void FileThatIsNoWorkbookShowsBothMessages()
+		public void DatabasePreviewsReloadsAndImportsColumnNumbers()
+		{
+			MovieForm form = new MovieForm();
+			bool open = WithDialog(form, import =>
+			{
+				Choose(import, Database, 2);
+				Assert.Equal(new[] { "Monitor_Authenticate" }, Field<ComboBox>(import, "SheetsComboBox").Items.Cast<string>());
+				Call(import, "ReloadButton_Click", null, EventArgs.Empty);
+				Assert.Equal("EMail_Address", Headers(import)[4]);
+				Assert.Equal(new[] { "nobody@sunnyline.co.za" }, Column(import, 4));
+				Map(import, 4, "NameMenuItem");
+				Map(import, 11, "GenreMenuItem");
+				Call(import, "ImportButton_Click", null, EventArgs.Empty);
+			});
+			Assert.False(open);
+			Assert.Equal(new[] { 5, 12, 2 }, new[] { form.import_name_code, form.import_genre_code, form.import_extension });
+			Assert.Equal(new[] { "EMail_Address", "Comment", Database, "Monitor_Authenticate" }, new[] { form.str_import_name, form.str_import_genre, form.import_filename, form.import_stname });
+		}
+
+		[Fact]
+		public void FilesThatCannotBeReadShowTheirMessages()
 		{
 			string file = Path.GetTempFileName();
-			File.WriteAllText(file, "no workbook");
-			WithDialog(new MovieForm(), import => Choose(import, file, 1));
-			Assert.Equal(2, boxes.Count);
+			File.WriteAllText(file, "neither workbook nor database");
+			WithDialog(new MovieForm(), import =>
+			{
+				Choose(import, file, 1);
+				// GetTableNames returns null after its message, and the handler stops on it
+				Assert.Throws<ArgumentNullException>(() => Choose(import, file, 2));
+			});
+			Assert.Equal(3, boxes.Count);
 			Assert.StartsWith("Error: ", boxes[0]);
 			Assert.Equal("Error 0: Select a sheet first!", boxes[1]);
+			Assert.Equal("Error in Import.cs (method GetTableNames): An error occured: Couldn't open database.", boxes[2]);
 		}
 
 		[Fact]
