@@ -7,6 +7,7 @@ using System.Diagnostics;
 using System.Linq;
 using System.Text;
 using System.Text.RegularExpressions;
+using System.Threading.Tasks;
 
 namespace System.Data.OleDb
 {
@@ -62,7 +63,7 @@ namespace System.Data.OleDb
 			start.StandardOutputEncoding = Encoding.UTF8;
 			using(Process process = Process.Start(start))
 			{
-				Threading.Tasks.Task<string> error = process.StandardError.ReadToEndAsync();
+				Task<string> error = process.StandardError.ReadToEndAsync();
 				string output = process.StandardOutput.ReadToEnd();
 				process.WaitForExit();
 				if(process.ExitCode != 0)

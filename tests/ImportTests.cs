@@ -280,6 +280,7 @@ namespace DataViewer.Tests
 			Assert.StartsWith("Error: ", boxes[0]);
 			Assert.Equal("Error 0: Select a sheet first!", boxes[1]);
 			Assert.Equal("Error in Import.cs (method GetTableNames): An error occured: Couldn't open database.", boxes[2]);
+			File.Delete(file);
 		}
 
 		[Fact]
