@@ -169,40 +169,47 @@ namespace DataViewer
 		//Using a specific table out of a database
 		private void GetAccessData()
 		{
-			// Only one connection is kept; the previous one is released before a new one is built.
-			if(dbconn != null)
+			try
 			{
-				dbconn.Dispose();
-				dbconn.Close();
-				dbconn = null;
+				// Only one connection is kept; the previous one is released before a new one is built.
+				if(dbconn != null)
+				{
+					dbconn.Dispose();
+					dbconn.Close();
+					dbconn = null;
+				}
+				string cmd  = null;
+				dbconn = new OleDbConnection();
+
+				// Jet Driver (.mdb)
+				dbconn.ConnectionString = "Provider=Microsoft.Jet.OLEDB.4.0" + ";Data Source=" + file_path + ";User ID=;Password=;" + "Mode=ReadWrite;";
+
+				dbconn.Open();
+
+				DataSet myDataSet = null;
+				myDataSet = new DataSet();
+				// Doubling ']' keeps a table name that contains ']' from ending the bracketed
+				// identifier early.
+				cmd = string.Format("Select * from [{0}]", this.SheetsComboBox.Text.Replace("]", "]]"));
+				OleDbDataAdapter dbadapter = null;
+				dbadapter = new OleDbDataAdapter(cmd, dbconn);
+				dbadapter.Fill(myDataSet);
+				DataTable datatable = myDataSet.Tables[0];
+				table_sheet_index = myDataSet.Tables.IndexOf(datatable);
+				this.DataViewer.DataSource = myDataSet.Tables[0].DefaultView;
+
+				if(lang == "German")
+				{
+					this.SheetsLabel.Text = "Tabelle...";
+				}
+				else
+				{
+					this.SheetsLabel.Text = "Table ...";
+				}
 			}
-			string cmd  = null;
-			dbconn = new OleDbConnection();
-
-			// Jet Driver (.mdb)
-			dbconn.ConnectionString = "Provider=Microsoft.Jet.OLEDB.4.0" + ";Data Source=" + file_path + ";User ID=;Password=;" + "Mode=ReadWrite;";
-
-			dbconn.Open();
-
-			DataSet myDataSet = null;
-			myDataSet = new DataSet();
-			// Doubling ']' keeps a table name that contains ']' from ending the bracketed
-			// identifier early.
-			cmd = string.Format("Select * from [{0}]", this.SheetsComboBox.Text.Replace("]", "]]"));
-			OleDbDataAdapter dbadapter = null;
-			dbadapter = new OleDbDataAdapter(cmd, dbconn);
-			dbadapter.Fill(myDataSet);
-			DataTable datatable = new DataTable(this.SheetsComboBox.Text);
-			table_sheet_index = myDataSet.Tables.IndexOf(datatable);
-			this.DataViewer.DataSource = myDataSet.Tables[0].DefaultView;
-
-			if(lang == "German")
+			catch(Exception Ex)
 			{
-				this.SheetsLabel.Text = "Tabelle...";
-			}
-			else
-			{
-				this.SheetsLabel.Text = "Table ...";
+				MessageBox.Show(Ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
 			}
 		}
 
@@ -368,8 +375,8 @@ namespace DataViewer
 				u_Ergebnis = string.Format("An error occured: {0}", Ex.Message.ToString());
 				MessageBox.Show(u_Ergebnis, u_Handle, MessageBoxButtons.OK, MessageBoxIcon.Error);
 
-				// On any failure the message is shown and null is returned instead of names.
-				return null;
+				// On any failure the message is shown and no names are returned.
+				return new string[0];
 			}
 			finally
 			{
@@ -409,6 +416,11 @@ namespace DataViewer
 		//assign a column to the database
 		private void NameMenuItem_Click(object sender, System.EventArgs e)
 		{
+			// without data there is no cell to assign
+			if(this.DataViewer.CurrentCell == null)
+			{
+				return;
+			}
 			//nickname of the movie
 			str_name = this.DataViewer.CurrentCell.OwningColumn.HeaderText;
 			name_code = this.DataViewer.CurrentCell.ColumnIndex;
@@ -430,6 +442,11 @@ namespace DataViewer
 		//assign a column to the database
 		private void GenreMenuItem_Click(object sender, System.EventArgs e)
 		{
+			// without data there is no cell to assign
+			if(this.DataViewer.CurrentCell == null)
+			{
+				return;
+			}
 			//category of the movie
 			str_genre = this.DataViewer.CurrentCell.OwningColumn.HeaderText;
 			genre_code = this.DataViewer.CurrentCell.ColumnIndex;
@@ -445,6 +462,11 @@ namespace DataViewer
 		//assign a column to the database
 		private void FormatMenuItem_Click(object sender, System.EventArgs e)
 		{
+			// without data there is no cell to assign
+			if(this.DataViewer.CurrentCell == null)
+			{
+				return;
+			}
 			//media type of the movie
 			str_format = this.DataViewer.CurrentCell.OwningColumn.HeaderText;
 			format_code = this.DataViewer.CurrentCell.ColumnIndex;
@@ -469,10 +491,11 @@ namespace DataViewer
 			DialogResult dlgresult;
 			string cap = "Es ist nicht sinnvoll, zwei Spalten die gleichen Daten zuzuweisen!\n Wollen Sie trotzdem fortfahren?";
 			String st = "Plausibilität fraglich!";
-			// A code of 0 counts as unassigned, the same value ClearSelectionButton_Click sets, so
-			// only two nonzero codes that are equal raise the question.
-			if((name_code == genre_code && name_code !=0) || (name_code == format_code && name_code != 0)
-				|| (genre_code == format_code && genre_code != 0))
+			// Only two assigned columns with equal codes raise the question; as below, a non-empty
+			// text box marks an assigned column, since a database's first column has the code 0.
+			if((name_code == genre_code && NameTextBox.Text != "" && GenreTextBox.Text != "")
+				|| (name_code == format_code && NameTextBox.Text != "" && FormatTextBox.Text != "")
+				|| (genre_code == format_code && GenreTextBox.Text != "" && FormatTextBox.Text != ""))
 			{
 				dlgresult = MessageBox.Show(cap, st, MessageBoxButtons.YesNo, MessageBoxIcon.Question);
 				// Going on needs both a Yes and a name column; otherwise nothing is handed to
@@ -543,7 +566,7 @@ namespace DataViewer
 			this.NameTextBox.Text = "";
 			this.GenreTextBox.Text = "";
 			this.FormatTextBox.Text = "";
-			// Resets all codes to 0, the unassigned value checked before import.
+			// Resets all codes to 0.
 			this.name_code = this.genre_code = this.format_code = 0;
 		}
 

@@ -266,20 +266,26 @@ namespace DataViewer.Tests
 		}
 
 		[Fact]
-		public void FilesThatCannotBeReadShowTheirMessages()
+		public void EmptyGridAndFilesThatCannotBeReadShowMessagesAndKeepTheDialog()
 		{
 			string file = Path.GetTempFileName();
 			File.WriteAllText(file, "neither workbook nor database");
-			WithDialog(new MovieForm(), import =>
+			bool open = WithDialog(new MovieForm(), import =>
 			{
+				Call(import, "NameMenuItem_Click", null, EventArgs.Empty);
+				Assert.Equal("", Field<TextBox>(import, "NameTextBox").Text);
+				Call(import, "ReloadButton_Click", null, EventArgs.Empty);
 				Choose(import, file, 1);
-				// GetTableNames returns null after its message, and the handler stops on it
-				Assert.Throws<ArgumentNullException>(() => Choose(import, file, 2));
+				Choose(import, file, 2);
+				Assert.Empty(Field<ComboBox>(import, "SheetsComboBox").Items);
 			});
-			Assert.Equal(3, boxes.Count);
+			Assert.True(open);
+			Assert.Equal(5, boxes.Count);
 			Assert.StartsWith("Error: ", boxes[0]);
-			Assert.Equal("Error 0: Select a sheet first!", boxes[1]);
-			Assert.Equal("Error in Import.cs (method GetTableNames): An error occured: Couldn't open database.", boxes[2]);
+			Assert.StartsWith("Error: ", boxes[1]);
+			Assert.Equal("Error 0: Select a sheet first!", boxes[2]);
+			Assert.Equal("Error in Import.cs (method GetTableNames): An error occured: Couldn't open database.", boxes[3]);
+			Assert.StartsWith("Error: ", boxes[4]);
 			File.Delete(file);
 		}
 
