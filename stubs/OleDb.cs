@@ -68,7 +68,8 @@ namespace System.Data.OleDb
 				process.WaitForExit();
 				if(process.ExitCode != 0)
 				{
-					throw new InvalidOperationException(error.Result.Trim() != "" ? error.Result.Trim() : command + " failed with exit code " + process.ExitCode);
+					string message = error.Result.Trim();
+					throw new InvalidOperationException(message != "" ? message : command + " failed with exit code " + process.ExitCode);
 				}
 				return output;
 			}
