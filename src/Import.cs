@@ -337,10 +337,10 @@ namespace DataViewer
 		public String[] GetTableNames(String FileName)
 		{
 			DataTable dbTables = null;
-			int ibTestRow = 0;
+			int rowIndex = 0;
 			string[] tablen;
-			string u_Handle;
-			string u_Ergebnis;
+			string caption;
+			string message;
 
 			try
 			{
@@ -363,17 +363,17 @@ namespace DataViewer
 
 				foreach (DataRow drwDBTable in dbTables.Rows)
 				{
-					tablen[ibTestRow] = drwDBTable["TABLE_NAME"].ToString();
-					ibTestRow++;
+					tablen[rowIndex] = drwDBTable["TABLE_NAME"].ToString();
+					rowIndex++;
 				}
 
 				return tablen;
 			}
 			catch (Exception Ex)
 			{
-				u_Handle = string.Format("Error in Import.cs (method GetTableNames)");
-				u_Ergebnis = string.Format("An error occured: {0}", Ex.Message.ToString());
-				MessageBox.Show(u_Ergebnis, u_Handle, MessageBoxButtons.OK, MessageBoxIcon.Error);
+				caption = string.Format("Error in Import.cs (method GetTableNames)");
+				message = string.Format("An error occured: {0}", Ex.Message.ToString());
+				MessageBox.Show(message, caption, MessageBoxButtons.OK, MessageBoxIcon.Error);
 
 				// On any failure the message is shown and no names are returned.
 				return new string[0];
@@ -489,15 +489,15 @@ namespace DataViewer
 		private void ImportButton_Click(object sender, System.EventArgs e)
 		{
 			DialogResult dlgresult;
-			string cap = "Es ist nicht sinnvoll, zwei Spalten die gleichen Daten zuzuweisen!\n Wollen Sie trotzdem fortfahren?";
-			String st = "Plausibilität fraglich!";
+			string message = "Es ist nicht sinnvoll, zwei Spalten die gleichen Daten zuzuweisen!\n Wollen Sie trotzdem fortfahren?";
+			String caption = "Plausibilität fraglich!";
 			// Only two assigned columns with equal codes raise the question; as below, a non-empty
 			// text box marks an assigned column, since a database's first column has the code 0.
 			if((name_code == genre_code && NameTextBox.Text != "" && GenreTextBox.Text != "")
 				|| (name_code == format_code && NameTextBox.Text != "" && FormatTextBox.Text != "")
 				|| (genre_code == format_code && GenreTextBox.Text != "" && FormatTextBox.Text != ""))
 			{
-				dlgresult = MessageBox.Show(cap, st, MessageBoxButtons.YesNo, MessageBoxIcon.Question);
+				dlgresult = MessageBox.Show(message, caption, MessageBoxButtons.YesNo, MessageBoxIcon.Question);
 				// Going on needs both a Yes and a name column; otherwise nothing is handed to
 				// m_form and the dialog stays open.
 				if((dlgresult == DialogResult.Yes) && (this.NameTextBox.Text != ""))
@@ -570,7 +570,7 @@ namespace DataViewer
 			this.name_code = this.genre_code = this.format_code = 0;
 		}
 
-		private void DataView_CellMouseDown(object sender, System.Windows.Forms.DataGridViewCellMouseEventArgs e)
+		private void DataViewer_CellMouseDown(object sender, System.Windows.Forms.DataGridViewCellMouseEventArgs e)
 		{
 			// A right click makes the clicked cell current, so the context menu acts on that
 			// column. Header clicks have an index of -1 and leave the current cell unchanged.
@@ -695,7 +695,7 @@ namespace DataViewer
 			this.DataViewer.RowHeadersVisible = false;
 			this.DataViewer.Size = new System.Drawing.Size(509, 225);
 			this.DataViewer.TabIndex = 3;
-			this.DataViewer.CellMouseDown += new System.Windows.Forms.DataGridViewCellMouseEventHandler(this.DataView_CellMouseDown);
+			this.DataViewer.CellMouseDown += new System.Windows.Forms.DataGridViewCellMouseEventHandler(this.DataViewer_CellMouseDown);
 			// 
 			// ContextMenu
 			// 

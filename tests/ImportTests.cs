@@ -106,7 +106,7 @@ namespace DataViewer.Tests
 		// right click on a cell of the first row, then the menu item
 		static void Map(Import import, int column, string menuItem)
 		{
-			Call(import, "DataView_CellMouseDown", null, new DataGridViewCellMouseEventArgs(column, 0, 1, 1, new MouseEventArgs(MouseButtons.Right, 1, 1, 1, 0)));
+			Call(import, "DataViewer_CellMouseDown", null, new DataGridViewCellMouseEventArgs(column, 0, 1, 1, new MouseEventArgs(MouseButtons.Right, 1, 1, 1, 0)));
 			Call(import, menuItem + "_Click", null, EventArgs.Empty);
 		}
 
