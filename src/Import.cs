@@ -178,7 +178,6 @@ namespace DataViewer
 					dbconn.Close();
 					dbconn = null;
 				}
-				string cmd  = null;
 				dbconn = new OleDbConnection();
 
 				// Jet Driver (.mdb)
@@ -186,13 +185,11 @@ namespace DataViewer
 
 				dbconn.Open();
 
-				DataSet myDataSet = null;
-				myDataSet = new DataSet();
+				DataSet myDataSet = new DataSet();
 				// Doubling ']' keeps a table name that contains ']' from ending the bracketed
 				// identifier early.
-				cmd = string.Format("Select * from [{0}]", this.SheetsComboBox.Text.Replace("]", "]]"));
-				OleDbDataAdapter dbadapter = null;
-				dbadapter = new OleDbDataAdapter(cmd, dbconn);
+				string cmd = string.Format("Select * from [{0}]", this.SheetsComboBox.Text.Replace("]", "]]"));
+				OleDbDataAdapter dbadapter = new OleDbDataAdapter(cmd, dbconn);
 				dbadapter.Fill(myDataSet);
 				DataTable datatable = myDataSet.Tables[0];
 				table_sheet_index = myDataSet.Tables.IndexOf(datatable);
@@ -251,7 +248,7 @@ namespace DataViewer
 			}
 			catch(Exception Ex)
 			{
-				string cap = string.Format("Error {0}", error.ToString());
+				string cap = string.Format("Error {0}", error);
 				MessageBox.Show(Ex.Message, cap, MessageBoxButtons.OK, MessageBoxIcon.Error);
 			}
 		}
@@ -371,8 +368,8 @@ namespace DataViewer
 			}
 			catch (Exception Ex)
 			{
-				caption = string.Format("Error in Import.cs (method GetTableNames)");
-				message = string.Format("An error occured: {0}", Ex.Message.ToString());
+				caption = "Error in Import.cs (method GetTableNames)";
+				message = string.Format("An error occured: {0}", Ex.Message);
 				MessageBox.Show(message, caption, MessageBoxButtons.OK, MessageBoxIcon.Error);
 
 				// On any failure the message is shown and no names are returned.
@@ -436,7 +433,7 @@ namespace DataViewer
 			// as assigned.
 			this.NameTextBox.Text = string.Format("Spalte {0}", this.DataViewer.CurrentCell.ColumnIndex + 1);
 			// The sheet or table is the one selected at the most recent assignment.
-			sheet_table_name = string.Format("{0}", this.SheetsComboBox.Text);
+			sheet_table_name = this.SheetsComboBox.Text;
 		}
 
 		//assign a column to the database
@@ -456,7 +453,7 @@ namespace DataViewer
 				genre_code = this.DataViewer.CurrentCell.ColumnIndex + 64;
 			}
 			this.GenreTextBox.Text = string.Format("Spalte {0}", this.DataViewer.CurrentCell.ColumnIndex + 1);
-			sheet_table_name = string.Format("{0}", this.SheetsComboBox.Text);
+			sheet_table_name = this.SheetsComboBox.Text;
 		}
 
 		//assign a column to the database
@@ -476,7 +473,7 @@ namespace DataViewer
 				format_code = this.DataViewer.CurrentCell.ColumnIndex + 64;
 			}
 			this.FormatTextBox.Text = string.Format("Spalte {0}", this.DataViewer.CurrentCell.ColumnIndex + 1);
-			sheet_table_name = string.Format("{0}", this.SheetsComboBox.Text);	
+			sheet_table_name = this.SheetsComboBox.Text;	
 		}
 
 		//cancel importing and close window
